@@ -589,7 +589,6 @@ public class Game_Manager : MonoBehaviour
 		StopAllCoroutines();
 		Time.timeScale = 1f;
 		isLevelShow = true;
-		next_level = string.Empty;
 		if ((bool)loading_panel)
 		{
 			loading_panel.SetActive(value: true);
@@ -969,6 +968,7 @@ public class Game_Manager : MonoBehaviour
 	public void PurchasedSuccess_RespawnAllTime()
 	{
 		data_utility.instance.isRespawnAllTime = true;
+		data_utility.instance.save_data();
 		Revive_chance();
 	}
 
@@ -989,6 +989,7 @@ public class Game_Manager : MonoBehaviour
 	{
 		Time.timeScale = 1f;
 		data_utility.instance.isRepositionAllTime = true;
+		data_utility.instance.save_data();
 		current_car.GetComponent<RCCCarControllerV2>().resetCarPosition();
 		if ((bool)repositionDialogue)
 		{
