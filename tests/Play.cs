@@ -17,7 +17,8 @@ static class Play
 	public static string DataFolder;
 	static Dictionary<FieldInfo, object> initial;
 
-	public static void Start ()
+	// A folder from an earlier start makes this a second run of the game on the same device.
+	public static void Start (string folder = null)
 	{
 		if (initial == null) {
 			initial = new Dictionary<FieldInfo, object> ();
@@ -34,7 +35,7 @@ static class Play
 			bool collection = field.Value is IEnumerable && field.Value is not string && field.Value is not Array;
 			field.Key.SetValue (null, collection ? Activator.CreateInstance (field.Value.GetType ()) : field.Value);
 		}
-		DataFolder = Directory.CreateTempSubdirectory ("car-stunt-").FullName;
+		DataFolder = folder ?? Directory.CreateTempSubdirectory ("car-stunt-").FullName;
 		Environment.SetEnvironmentVariable ("PERSISTENT_DATA_PATH", DataFolder);
 		Output = new StringWriter ();
 		Console.SetOut (Output);
@@ -51,11 +52,14 @@ static class Play
 
 	public static void ToMenu () { Do ("wait 5.1", "wait 1.1"); }
 
-	public static void ToLevelSelect () { ToMenu (); Do ("click Menu_Manager play", "wait 0.6"); }
+	public static void ToLevelSelect () { ToMenu (); Do ("click Menu_Manager play", "wait 0.7"); }
 
 	public static void ToStore () { ToLevelSelect (); Do ("click Level_Screen Load_level Level1", "wait 4.1"); }
 
-	public static void ToLevel () { ToStore (); Do ("click Store_Manager Start_level", "wait 3.1", "wait 0.2"); }
+	// Into Level1 until the car's intro is over and the timer runs.
+	public static void ToLevel () { ToStore (); Do ("click Store_Manager Start_level", "wait 3.1", "wait 2.6"); }
+
+	public static string Said { get { return Output.ToString (); } }
 
 	public static GameObject Find (string name) { return GameObject.Find (name); }
 
