@@ -18,6 +18,15 @@ public static class Commands
 	{
 		Console.WriteLine ("> " + line);
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		try {
+			Perform (words);
+		} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is InvalidCastException) {
+			Console.WriteLine ("Cannot run '" + line + "': " + e.Message);
+		}
+	}
+
+	static void Perform (string[] words)
+	{
 		switch (words.FirstOrDefault ()) {
 		case null:
 			break;

@@ -149,18 +149,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool on = true;
-
-		public bool enabled {
-			get { return on; }
-			set {
-				bool was = on;
-				on = value;
-				if (!was && value && this is MonoBehaviour b && b.awoken && gameObject.activeInHierarchy) {
-					Engine.Call (b, "OnEnable");
-				}
-			}
-		}
+		public bool enabled = true;
 	}
 
 	public class Transform : Component
