@@ -30,8 +30,6 @@ namespace UnityEngine
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-
-		public override string ToString () { return FormattableString.Invariant ($"({x:0.##}, {y:0.##}, {z:0.##})"); }
 	}
 
 	// Kept as Euler angles in degrees: nothing here renders, so no rotation maths is needed.
