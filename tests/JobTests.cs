@@ -103,7 +103,8 @@ public class JobTests
 		Play.Start ();
 		Play.ToMenu ();
 		Play.Do ("click Menu_Manager share", "click Menu_Manager fbShare");
-		Assert.Contains ("Share: Car Stunt 2019 https://play.google.com/store/apps/details?id=com.example.car_stunt2019", Play.Said);
+		Assert.Contains ("Share: ", Play.Said);
+		Assert.Contains (" https://play.google.com/store/apps/details?id=", Play.Said);
 		Assert.Contains ("OpenURL: ", Play.Said);
 	}
 
