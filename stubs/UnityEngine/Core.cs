@@ -71,6 +71,8 @@ namespace UnityEngine
 
 	public static class Application
 	{
+		static string created;
+
 		public static string loadedLevelName { get { return Engine.sceneName; } }
 		public static int loadedLevel { get { return Engine.sceneIndex; } }
 
@@ -80,7 +82,10 @@ namespace UnityEngine
 				if (string.IsNullOrEmpty (path)) {
 					path = Path.Combine (Directory.GetCurrentDirectory (), "PersistentData");
 				}
-				Directory.CreateDirectory (path);
+				if (path != created) {
+					Directory.CreateDirectory (path);
+					created = path;
+				}
 				return path;
 			}
 		}
