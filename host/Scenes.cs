@@ -55,6 +55,13 @@ public static class Scenes
 		Source (camera, "camera");
 		Source (sound.gameObject, "nos").volume = 0f;
 		sound.buttonClickSound = new AudioClip { name = "button_click" };
+		sound.buttonOneSound = new AudioClip { name = "button_one" };
+		sound.buttonTwoSound = new AudioClip { name = "button_two" };
+		sound.buttonThreeSound = new AudioClip { name = "button_three" };
+		sound.buttonWhooshSound = new AudioClip { name = "button_whoosh" };
+		sound.buttonWrongWaySound = new AudioClip { name = "button_wrong_way" };
+		sound.buttonStatAnimationSound = new AudioClip { name = "button_stat_animation" };
+		sound.buttonNosPickUpSound = new AudioClip { name = "button_nos_pick_up" };
 		sound.awakeAudioSources = new[] { Source (Make ("Music"), "music") };
 		sound.awakeSoundSources = new[] { Source (Make ("Ambience"), "ambience") };
 		return camera;
@@ -191,7 +198,7 @@ public static class Scenes
 		game.fingerPoint = Make ("FingerArrow", canvas, false);
 
 		game.startPoint = Make ("StartCheckPoint").transform;
-		GameObject hitParticles = Make ("HitParticles", null, false);
+		GameObject hitParticles = Make ("HitParticles");
 		game.all_vehicles = new GameObject[cars.Length];
 		for (int i = 0; i < cars.Length; i++) {
 			game.all_vehicles[i] = Car (cars[i], hitParticles);

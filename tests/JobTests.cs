@@ -417,7 +417,7 @@ public class JobTests
 		float truck = Play.Find ("PushedTruck").transform.position.x;
 		Assert.True (truck < 0f);
 		Assert.NotEqual (Quaternion.identity, Play.Find ("Windmill").transform.rotation);
-		Assert.Contains (Engine.objects, o => o.name == "HitParticles(Clone)");
+		Assert.NotNull (Play.Find ("HitParticles(Clone)"));
 		Play.Do ("click boost_effect boost_enable true");
 		Assert.NotNull (Play.Find ("BoostParticles"));
 		Play.Do ("click Game_Manager show_arrow_once");
