@@ -612,8 +612,9 @@ public class Game_Manager : MonoBehaviour
 		isLevelShow = true;
 		if ((bool)loading_panel)
 		{
-			Application.LoadLevel(Application.loadedLevel + 1);
+			loading_panel.SetActive(value: true);
 		}
+		Application.LoadLevel(Application.loadedLevel + 1);
 		Hide_smallBanner();
 		hide_LargeBanner();
 		PlaySound.instance.PlayButtonSound();
@@ -701,7 +702,6 @@ public class Game_Manager : MonoBehaviour
 			}
 			current_Status = GameStatus.Game_Failed;
 			gamePlayDialogue.SetActive(value: false);
-			current_Status = GameStatus.Halt;
 			Time.timeScale = 0.2f;
 			break;
 		case 1:

@@ -12,7 +12,7 @@ public class Menu_Manager : MonoBehaviour {
 	public GameObject musicOn, musicOff;
 	public GameObject car;
 	public Dropdown quality_dropdown;
-	int current_quality_value;
+	int current_quality_value = -1;
 	bool isClickable;
 
 	public GameObject remove_Ads_obj;

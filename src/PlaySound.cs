@@ -58,7 +58,9 @@ public class PlaySound : MonoBehaviour {
 			}
 		} else {
 			for (int i = 0; i < (awakeAudioSources.Length); i++) {
-				awakeAudioSources [i].Pause ();
+				if (awakeAudioSources [i]) {
+					awakeAudioSources [i].Pause ();
+				}
 			}
 		}
 	}
@@ -71,13 +73,17 @@ public class PlaySound : MonoBehaviour {
 			}
 		} else {
 			for (int i = 0; i < (awakeSoundSources.Length); i++) {
-				awakeSoundSources [i].Pause ();
+				if (awakeSoundSources [i]) {
+					awakeSoundSources [i].Pause ();
+				}
 			}
 		}
 	}
 	public void PauseBgMusic () {
 		for (int i = 0; i < (awakeAudioSources.Length); i++) {
-			awakeAudioSources [i].Pause ();
+			if (awakeAudioSources [i]) {
+				awakeAudioSources [i].Pause ();
+			}
 		}
 	}
 	public void PlayButtonSound () {

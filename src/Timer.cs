@@ -60,7 +60,7 @@ public class Timer : MonoBehaviour
 		miliseconds -= Time.deltaTime * 100f;
 		if ((bool)timer_text)
 		{
-			timer_text.text = $"{minutes}:{seconds}";
+			timer_text.text = $"{minutes}:{seconds:00}";
 		}
 		else
 		{

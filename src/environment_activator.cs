@@ -9,6 +9,9 @@ public class environment_activator : MonoBehaviour {
 			if (upcoming_objects) {
 				upcoming_objects.SetActive (true);
 			}
+			if (disable_objects) {
+				disable_objects.SetActive (false);
+			}
 		}
 	}
 }

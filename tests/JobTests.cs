@@ -271,6 +271,7 @@ public class JobTests
 		Assert.NotNull (Play.Find ("CompleteDialogue"));
 		Assert.Equal (1, data_utility.instance.level2);
 		Assert.Contains ("\"t_C\":5000", Play.Save);
+		Game_Manager.instance.loading_panel = null;
 		Play.Do ("wait 2", "click Game_Manager onNextClick", "wait 0.2");
 		Assert.Equal ("Level2", Application.loadedLevelName);
 		Play.Do ("trigger RedCar(Clone) Finish");
@@ -309,7 +310,7 @@ public class JobTests
 		Assert.Equal (100f, Car.transform.position.x);
 		Play.Do ("click Game_Manager respawn_vehicle", "click Game_Manager onRestartClick");
 		Assert.Equal (0f, Car.transform.position.x);
-		Assert.Equal ("5:0", Play.Get<Text> ("timer_text").text);
+		Assert.Equal ("5:00", Play.Get<Text> ("timer_text").text);
 		Assert.Null (Play.Find ("RespawnDialogue"));
 		Assert.NotNull (Play.Find ("GamePlay"));
 		Game_Manager before = Game_Manager.instance;
@@ -360,6 +361,8 @@ public class JobTests
 		Assert.Equal (0f, Car.transform.position.x);
 		Assert.NotNull (Play.Find ("FailedDialogue"));
 		Assert.Null (Play.Find ("GamePlay"));
+		Play.Do ("wait 0.1");
+		Assert.False (Game_Manager.instance.isCount_Down);
 	}
 
 	[Fact]
@@ -452,6 +455,12 @@ public class JobTests
 		Play.Do ("click Menu_Manager more", "click PlaySound play_boost_sound");
 		Assert.DoesNotContain ("Sound:", Play.Said);
 		Assert.Equal (0f, Play.Get<AudioSource> ("PlaySound").volume);
+		PlaySound slots = new GameObject ("Slots").AddComponent<PlaySound> ();
+		slots.gameObject.AddComponent<AudioSource> ().volume = 0f;
+		slots.awakeAudioSources = slots.awakeSoundSources = new AudioSource[] { null };
+		Play.Do ("click Menu_Manager music false", "wait 0.1", "click Menu_Manager sound true");
+		slots.play_boost_sound ();
+		Assert.Equal (1f, slots.GetComponent<AudioSource> ().volume);
 		Play.Do ("click AudioSetting ToggleSaveSoundEffectsSettings", "click AudioSetting ToggleSaveBackgroundSoundSettings");
 		Assert.Equal (0, PlayerPrefs.GetInt ("SFX"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("BackgroundSound"));
