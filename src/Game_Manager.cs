@@ -99,7 +99,7 @@ public class Game_Manager : MonoBehaviour
 	private void OnEnable()
 	{
 		instance = this;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		isRespawnCheckPoint = false;
 	}
 
