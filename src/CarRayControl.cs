@@ -26,7 +26,7 @@ public class CarRayControl : MonoBehaviour {
 			}
 			foreach(var point in info.contacts){
 				
-				GameObject particles =(GameObject)  Instantiate(hitParticlePrefab,point.point,Quaternion.identity);
+				GameObject particles = Instantiate(hitParticlePrefab,point.point,Quaternion.identity);
 				Destroy(particles,2);
 			}
 		}

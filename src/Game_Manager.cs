@@ -154,7 +154,7 @@ public class Game_Manager : MonoBehaviour
 		completeDialogue.SetActive(value: false);
 		failedDialogue.SetActive(value: false);
 		respawnDialogue.SetActive(value: false);
-		if ((bool)repositionDialogue)
+		if (repositionDialogue)
 		{
 			repositionDialogue.SetActive(value: false);
 		}
@@ -178,7 +178,7 @@ public class Game_Manager : MonoBehaviour
 
 	private void enable_car()
 	{
-		if ((bool)all_vehicles[Store_Manager.current_vehicle_no])
+		if (all_vehicles[Store_Manager.current_vehicle_no])
 		{
 			current_car = Object.Instantiate(all_vehicles[Store_Manager.current_vehicle_no], startPoint.position, startPoint.rotation);
 			SetVehicleSpecs();
@@ -589,7 +589,7 @@ public class Game_Manager : MonoBehaviour
 		StopAllCoroutines();
 		Time.timeScale = 1f;
 		isLevelShow = true;
-		if ((bool)loading_panel)
+		if (loading_panel)
 		{
 			loading_panel.SetActive(value: true);
 		}
@@ -610,7 +610,7 @@ public class Game_Manager : MonoBehaviour
 		StopAllCoroutines();
 		Time.timeScale = 1f;
 		isLevelShow = true;
-		if ((bool)loading_panel)
+		if (loading_panel)
 		{
 			loading_panel.SetActive(value: true);
 		}
@@ -666,7 +666,7 @@ public class Game_Manager : MonoBehaviour
 			Respawn_dialogue(status: true);
 			respawn_Button.SetActive(value: false);
 			watchVideo_Button.SetActive(value: true);
-			if ((bool)watch_video_text)
+			if (watch_video_text)
 			{
 				watch_video_text.text = "Watch Video To Revive";
 			}
@@ -675,7 +675,7 @@ public class Game_Manager : MonoBehaviour
 			Respawn_dialogue(status: true);
 			respawn_Button.SetActive(value: true);
 			watchVideo_Button.SetActive(value: false);
-			if ((bool)watch_video_text)
+			if (watch_video_text)
 			{
 				watch_video_text.text = "Respawn";
 			}
@@ -696,7 +696,7 @@ public class Game_Manager : MonoBehaviour
 		switch (repositionChance)
 		{
 		case 0:
-			if ((bool)repositionDialogue)
+			if (repositionDialogue)
 			{
 				failedDialogue.SetActive(value: true);
 			}
@@ -735,7 +735,7 @@ public class Game_Manager : MonoBehaviour
 	public void hide_RepositionDialogue()
 	{
 		Time.timeScale = 1f;
-		if ((bool)repositionDialogue)
+		if (repositionDialogue)
 		{
 			repositionDialogue.SetActive(value: false);
 		}
@@ -838,7 +838,7 @@ public class Game_Manager : MonoBehaviour
 	public void grant_revive_reward()
 	{
 		current_car.GetComponent<RCCCarControllerV2>().resetCar_at_CheckPoint();
-		if ((bool)loading_)
+		if (loading_)
 		{
 			loading_.text = string.Empty;
 		}
@@ -854,7 +854,7 @@ public class Game_Manager : MonoBehaviour
 		current_car.GetComponent<RCCCarControllerV2>().resetCarPosition();
 		repositionDialogue.SetActive(value: false);
 		gamePlayDialogue.SetActive(value: true);
-		if ((bool)loading_)
+		if (loading_)
 		{
 			loading_.text = string.Empty;
 		}
@@ -991,11 +991,11 @@ public class Game_Manager : MonoBehaviour
 		data_utility.instance.isRepositionAllTime = true;
 		data_utility.instance.save_data();
 		current_car.GetComponent<RCCCarControllerV2>().resetCarPosition();
-		if ((bool)repositionDialogue)
+		if (repositionDialogue)
 		{
 			repositionDialogue.SetActive(value: true);
 		}
-		if ((bool)gamePlayDialogue)
+		if (gamePlayDialogue)
 		{
 			gamePlayDialogue.SetActive(value: false);
 		}

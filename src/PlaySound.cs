@@ -89,7 +89,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayButtonSound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonClickSound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonClickSound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonClickSound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}
@@ -98,7 +98,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayOneSound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonOneSound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonOneSound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonOneSound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}
@@ -107,7 +107,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayTwoSound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonTwoSound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonTwoSound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonTwoSound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}
@@ -116,7 +116,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayThreeSound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonThreeSound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonThreeSound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonThreeSound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}
@@ -125,7 +125,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayWhooshSound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonWhooshSound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonWhooshSound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonWhooshSound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}
@@ -134,7 +134,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayWrongWaySound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonWrongWaySound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonWrongWaySound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonWrongWaySound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}
@@ -143,7 +143,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayStatAnimationSound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonStatAnimationSound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonStatAnimationSound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonStatAnimationSound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}
@@ -152,7 +152,7 @@ public class PlaySound : MonoBehaviour {
 	public void PlayNosPicUpSound () {
 		if (data_utility.instance.sound == 1) {
 			if (buttonNosPickUpSound && audio_listner_camera) {
-				AudioSource.PlayClipAtPoint (buttonNosPickUpSound, audio_listner_camera.transform.position, (float)data_utility.instance.sound);
+				AudioSource.PlayClipAtPoint (buttonNosPickUpSound, audio_listner_camera.transform.position, data_utility.instance.sound);
 			} else {
 				Debug.LogWarning ("Audio Clip Or AudioListner Missing!");
 			}

@@ -38,7 +38,7 @@ public class Timer : MonoBehaviour
 				{
 					Game_Manager.instance.isCount_Down = false;
 					Game_Manager.instance.current_Status = Game_Manager.GameStatus.Game_Failed;
-					if ((bool)main_camera)
+					if (main_camera)
 					{
 						main_camera.pitch = 1f;
 					}
@@ -50,7 +50,7 @@ public class Timer : MonoBehaviour
 			else if (seconds >= 0f)
 			{
 				seconds -= 1f;
-				if ((bool)main_camera && minutes == 0f && seconds == 40f)
+				if (main_camera && minutes == 0f && seconds == 40f)
 				{
 					main_camera.pitch = 1.5f;
 				}
@@ -58,7 +58,7 @@ public class Timer : MonoBehaviour
 			miliseconds = 100f;
 		}
 		miliseconds -= Time.deltaTime * 100f;
-		if ((bool)timer_text)
+		if (timer_text)
 		{
 			timer_text.text = $"{minutes}:{seconds:00}";
 		}
