@@ -117,10 +117,10 @@ public class Game_Manager : MonoBehaviour
 		isLevelShow = false;
 		isLoadingADShow = false;
 		next_level = string.Empty;
-		gamePlayDialogue.SetActive(value: true);
-		pauseDialogue.SetActive(value: false);
-		completeDialogue.SetActive(value: false);
-		failedDialogue.SetActive(value: false);
+		gamePlayDialogue.SetActive(true);
+		pauseDialogue.SetActive(false);
+		completeDialogue.SetActive(false);
+		failedDialogue.SetActive(false);
 		if (PlayerPrefs.HasKey("scores"))
 		{
 			score = PlayerPrefs.GetInt("scores");
@@ -149,14 +149,14 @@ public class Game_Manager : MonoBehaviour
 		next_level = string.Empty;
 		repositionChance = 3;
 		reset_chance = 1;
-		gamePlayDialogue.SetActive(value: true);
-		pauseDialogue.SetActive(value: false);
-		completeDialogue.SetActive(value: false);
-		failedDialogue.SetActive(value: false);
-		respawnDialogue.SetActive(value: false);
+		gamePlayDialogue.SetActive(true);
+		pauseDialogue.SetActive(false);
+		completeDialogue.SetActive(false);
+		failedDialogue.SetActive(false);
+		respawnDialogue.SetActive(false);
 		if (repositionDialogue)
 		{
-			repositionDialogue.SetActive(value: false);
+			repositionDialogue.SetActive(false);
 		}
 		current_car.GetComponent<RCCCarControllerV2>().spawn_point = GameObject.Find("StartCheckPoint").transform;
 		current_car.GetComponent<RCCCarControllerV2>().resetCar_at_CheckPoint();
@@ -191,7 +191,7 @@ public class Game_Manager : MonoBehaviour
 
 	private void find_player_car()
 	{
-		current_car.SetActive(value: true);
+		current_car.SetActive(true);
 		Invoke("remove_comp", 2.4f);
 		current_car.GetComponent<RCCCarControllerV2>().spawn_point = GameObject.Find("StartCheckPoint").transform;
 	}
@@ -414,10 +414,10 @@ public class Game_Manager : MonoBehaviour
 					isCount_Down = false;
 					current_Status = GameStatus.Game_Pause;
 					Time.timeScale = 0f;
-					pauseDialogue.SetActive(value: true);
-					gamePlayDialogue.SetActive(value: false);
-					completeDialogue.SetActive(value: false);
-					failedDialogue.SetActive(value: false);
+					pauseDialogue.SetActive(true);
+					gamePlayDialogue.SetActive(false);
+					completeDialogue.SetActive(false);
+					failedDialogue.SetActive(false);
 					popUpAd_pause();
 					show_smallBanner();
 					Time.timeScale = 0f;
@@ -428,10 +428,10 @@ public class Game_Manager : MonoBehaviour
 					isCount_Down = true;
 					current_Status = GameStatus.Game_Play;
 					Time.timeScale = 1f;
-					pauseDialogue.SetActive(value: false);
-					gamePlayDialogue.SetActive(value: true);
-					completeDialogue.SetActive(value: false);
-					failedDialogue.SetActive(value: false);
+					pauseDialogue.SetActive(false);
+					gamePlayDialogue.SetActive(true);
+					completeDialogue.SetActive(false);
+					failedDialogue.SetActive(false);
 					Hide_smallBanner();
 					hide_LargeBanner();
 					PlaySound.instance.PlayButtonSound();
@@ -439,7 +439,7 @@ public class Game_Manager : MonoBehaviour
 			}
 			else if (respawnDialogue.activeInHierarchy)
 			{
-				respawnDialogue.SetActive(value: false);
+				respawnDialogue.SetActive(false);
 				current_Status = GameStatus.Game_Failed;
 				PlaySound.instance.PlayButtonSound();
 			}
@@ -460,8 +460,8 @@ public class Game_Manager : MonoBehaviour
 			current_Status = GameStatus.Halt;
 			isCount_Down = false;
 			Time.timeScale = 0.2f;
-			gamePlayDialogue.SetActive(value: false);
-			failedDialogue.SetActive(value: true);
+			gamePlayDialogue.SetActive(false);
+			failedDialogue.SetActive(true);
 			StartCoroutine("timeScale");
 			show_smallBanner();
 			popUpAd_failed();
@@ -505,8 +505,8 @@ public class Game_Manager : MonoBehaviour
 		{
 			data_utility.instance.Unlock_Nextlevel(loadedLevelName);
 		}
-		gamePlayDialogue.SetActive(value: false);
-		completeDialogue.SetActive(value: true);
+		gamePlayDialogue.SetActive(false);
+		completeDialogue.SetActive(true);
 	}
 
 	private void level_reward()
@@ -558,10 +558,10 @@ public class Game_Manager : MonoBehaviour
 		isPause = !isPause;
 		if (isPause)
 		{
-			pauseDialogue.SetActive(value: true);
-			gamePlayDialogue.SetActive(value: false);
-			completeDialogue.SetActive(value: false);
-			failedDialogue.SetActive(value: false);
+			pauseDialogue.SetActive(true);
+			gamePlayDialogue.SetActive(false);
+			completeDialogue.SetActive(false);
+			failedDialogue.SetActive(false);
 			popUpAd_pause();
 			show_smallBanner();
 			Time.timeScale = 0f;
@@ -575,10 +575,10 @@ public class Game_Manager : MonoBehaviour
 		current_Status = GameStatus.Game_Play;
 		Time.timeScale = 1f;
 		isPause = false;
-		pauseDialogue.SetActive(value: false);
-		gamePlayDialogue.SetActive(value: true);
-		completeDialogue.SetActive(value: false);
-		failedDialogue.SetActive(value: false);
+		pauseDialogue.SetActive(false);
+		gamePlayDialogue.SetActive(true);
+		completeDialogue.SetActive(false);
+		failedDialogue.SetActive(false);
 		Hide_smallBanner();
 		hide_LargeBanner();
 		PlaySound.instance.PlayButtonSound();
@@ -591,7 +591,7 @@ public class Game_Manager : MonoBehaviour
 		isLevelShow = true;
 		if (loading_panel)
 		{
-			loading_panel.SetActive(value: true);
+			loading_panel.SetActive(true);
 		}
 		Invoke("start_loading", 5f);
 		Invoke("popUpAd_complete", 0.5f);
@@ -612,7 +612,7 @@ public class Game_Manager : MonoBehaviour
 		isLevelShow = true;
 		if (loading_panel)
 		{
-			loading_panel.SetActive(value: true);
+			loading_panel.SetActive(true);
 		}
 		Application.LoadLevel(Application.loadedLevel + 1);
 		Hide_smallBanner();
@@ -663,25 +663,25 @@ public class Game_Manager : MonoBehaviour
 		switch (reset_chance)
 		{
 		case 0:
-			Respawn_dialogue(status: true);
-			respawn_Button.SetActive(value: false);
-			watchVideo_Button.SetActive(value: true);
+			Respawn_dialogue(true);
+			respawn_Button.SetActive(false);
+			watchVideo_Button.SetActive(true);
 			if (watch_video_text)
 			{
 				watch_video_text.text = "Watch Video To Revive";
 			}
 			break;
 		case 1:
-			Respawn_dialogue(status: true);
-			respawn_Button.SetActive(value: true);
-			watchVideo_Button.SetActive(value: false);
+			Respawn_dialogue(true);
+			respawn_Button.SetActive(true);
+			watchVideo_Button.SetActive(false);
 			if (watch_video_text)
 			{
 				watch_video_text.text = "Respawn";
 			}
 			break;
 		default:
-			Respawn_dialogue(status: false);
+			Respawn_dialogue(false);
 			break;
 		}
 	}
@@ -698,10 +698,10 @@ public class Game_Manager : MonoBehaviour
 		case 0:
 			if (repositionDialogue)
 			{
-				failedDialogue.SetActive(value: true);
+				failedDialogue.SetActive(true);
 			}
 			current_Status = GameStatus.Game_Failed;
-			gamePlayDialogue.SetActive(value: false);
+			gamePlayDialogue.SetActive(false);
 			Time.timeScale = 0.2f;
 			break;
 		case 1:
@@ -713,7 +713,7 @@ public class Game_Manager : MonoBehaviour
 			Time.timeScale = 1f;
 			break;
 		default:
-			Respawn_dialogue(status: false);
+			Respawn_dialogue(false);
 			break;
 		}
 	}
@@ -737,7 +737,7 @@ public class Game_Manager : MonoBehaviour
 		Time.timeScale = 1f;
 		if (repositionDialogue)
 		{
-			repositionDialogue.SetActive(value: false);
+			repositionDialogue.SetActive(false);
 		}
 		current_Status = GameStatus.Game_Failed;
 		StopAllCoroutines();
@@ -761,20 +761,20 @@ public class Game_Manager : MonoBehaviour
 			current_car.GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
 			current_car.GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
 			control_switch_Button.sprite = control_switch_sprites[0];
-			button_bg_image.SetActive(value: true);
+			button_bg_image.SetActive(true);
 			break;
 		case 2:
 			current_car.GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = true;
 			current_car.GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
 			control_switch_Button.sprite = control_switch_sprites[1];
-			button_bg_image.SetActive(value: false);
+			button_bg_image.SetActive(false);
 			break;
 		case 3:
 			current_car.GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
 			current_car.GetComponent<RCCCarControllerV2>().steeringWheelControl = true;
 			vehicle_control_number = 0;
 			control_switch_Button.sprite = control_switch_sprites[2];
-			button_bg_image.SetActive(value: false);
+			button_bg_image.SetActive(false);
 			break;
 		}
 	}
@@ -790,7 +790,7 @@ public class Game_Manager : MonoBehaviour
 		if (status)
 		{
 			current_Status = GameStatus.Game_Revive;
-			gamePlayDialogue.SetActive(value: false);
+			gamePlayDialogue.SetActive(false);
 		}
 		else
 		{
@@ -842,8 +842,8 @@ public class Game_Manager : MonoBehaviour
 		{
 			loading_.text = string.Empty;
 		}
-		respawnDialogue.SetActive(value: false);
-		gamePlayDialogue.SetActive(value: true);
+		respawnDialogue.SetActive(false);
+		gamePlayDialogue.SetActive(true);
 		reset_time();
 	}
 
@@ -852,8 +852,8 @@ public class Game_Manager : MonoBehaviour
 		Time.timeScale = 1f;
 		repositionChance++;
 		current_car.GetComponent<RCCCarControllerV2>().resetCarPosition();
-		repositionDialogue.SetActive(value: false);
-		gamePlayDialogue.SetActive(value: true);
+		repositionDialogue.SetActive(false);
+		gamePlayDialogue.SetActive(true);
 		if (loading_)
 		{
 			loading_.text = string.Empty;
@@ -866,8 +866,8 @@ public class Game_Manager : MonoBehaviour
 		reset_chance = 0;
 		StartCoroutine("isRespawnDelay");
 		current_car.GetComponent<RCCCarControllerV2>().resetCar_at_CheckPoint();
-		respawnDialogue.SetActive(value: false);
-		gamePlayDialogue.SetActive(value: true);
+		respawnDialogue.SetActive(false);
+		gamePlayDialogue.SetActive(true);
 		reset_time();
 	}
 
@@ -993,24 +993,24 @@ public class Game_Manager : MonoBehaviour
 		current_car.GetComponent<RCCCarControllerV2>().resetCarPosition();
 		if (repositionDialogue)
 		{
-			repositionDialogue.SetActive(value: true);
+			repositionDialogue.SetActive(true);
 		}
 		if (gamePlayDialogue)
 		{
-			gamePlayDialogue.SetActive(value: false);
+			gamePlayDialogue.SetActive(false);
 		}
 	}
 
 	public void show_arrow_once()
 	{
 		PlayerPrefs.SetInt("col3", 1);
-		fingerPoint.SetActive(value: true);
+		fingerPoint.SetActive(true);
 		Invoke("false_arrow_fnc", 2f);
 	}
 
 	public void false_arrow_fnc()
 	{
-		fingerPoint.SetActive(value: false);
+		fingerPoint.SetActive(false);
 		if (PlayerPrefs.GetInt("col3") == 1)
 		{
 			GameObject.FindGameObjectWithTag("fingerpoint").GetComponent<BoxCollider>().enabled = false;
