@@ -481,7 +481,7 @@ public class Game_Manager : MonoBehaviour
 
 	private IEnumerator timeScale()
 	{
-		for (float i2 = 0f; i2 < 20f; i2 += 0.4f)
+		for (float i = 0f; i < 20f; i += 0.4f)
 		{
 			yield return new WaitForSeconds(0f);
 		}
@@ -490,7 +490,7 @@ public class Game_Manager : MonoBehaviour
 
 	private IEnumerator timeScale1()
 	{
-		for (float i2 = 0f; i2 < 20f; i2 += 0.4f)
+		for (float i = 0f; i < 20f; i += 0.4f)
 		{
 			yield return new WaitForSeconds(0f);
 		}
@@ -745,7 +745,7 @@ public class Game_Manager : MonoBehaviour
 
 	private IEnumerator isRespawnDelay()
 	{
-		for (float i2 = 0f; i2 < 25f; i2 += 0.5f)
+		for (float i = 0f; i < 25f; i += 0.5f)
 		{
 			yield return new WaitForSeconds(0f);
 		}
@@ -881,61 +881,61 @@ public class Game_Manager : MonoBehaviour
 
 	private IEnumerator loadingVideo_text()
 	{
-		for (float i2 = 1f; i2 <= 51f; i2 += 1f)
+		for (float i = 1f; i <= 51f; i += 1f)
 		{
-			if (i2 == 1f)
+			if (i == 1f)
 			{
 				set_loading_text(loading_, "Loading");
 			}
-			else if (i2 == 4f)
+			else if (i == 4f)
 			{
 				set_loading_text(loading_, "Loading.");
 			}
-			else if (i2 == 7f)
+			else if (i == 7f)
 			{
 				set_loading_text(loading_, "Loading..");
 			}
-			else if (i2 == 10f)
+			else if (i == 10f)
 			{
 				set_loading_text(loading_, "Loading...");
 			}
-			else if (i2 == 13f)
+			else if (i == 13f)
 			{
 				set_loading_text(loading_, "Loading");
 			}
-			else if (i2 == 16f)
+			else if (i == 16f)
 			{
 				set_loading_text(loading_, "Loading.");
 			}
-			else if (i2 == 19f)
+			else if (i == 19f)
 			{
 				set_loading_text(loading_, "Loading..");
 			}
-			else if (i2 == 22f)
+			else if (i == 22f)
 			{
 				set_loading_text(loading_, "Loading...");
 			}
-			else if (i2 == 25f)
+			else if (i == 25f)
 			{
 				set_loading_text(loading_, "Loading");
 			}
-			else if (i2 == 28f)
+			else if (i == 28f)
 			{
 				set_loading_text(loading_, "Loading.");
 			}
-			else if (i2 == 31f)
+			else if (i == 31f)
 			{
 				set_loading_text(loading_, "Loading..");
 			}
-			else if (i2 == 34f)
+			else if (i == 34f)
 			{
 				set_loading_text(loading_, "Loading...");
 			}
-			else if (i2 == 37f)
+			else if (i == 37f)
 			{
 				set_loading_text(loading_, "Video Not Found!");
 			}
-			else if (i2 == 50f)
+			else if (i == 50f)
 			{
 				set_loading_text(loading_, string.Empty);
 			}
