@@ -500,10 +500,9 @@ public class Game_Manager : MonoBehaviour
 	private void level_completed()
 	{
 		isLoadingADShow = true;
-		string loadedLevelName = Application.loadedLevelName;
 		if (data_utility.instance != null)
 		{
-			data_utility.instance.Unlock_Nextlevel(loadedLevelName);
+			data_utility.instance.Unlock_Nextlevel(Application.loadedLevelName);
 		}
 		gamePlayDialogue.SetActive(false);
 		completeDialogue.SetActive(true);
@@ -720,16 +719,7 @@ public class Game_Manager : MonoBehaviour
 
 	public bool isReposition_dialogue()
 	{
-		bool result = false;
-		if (repositionDialogue.activeInHierarchy)
-		{
-			result = true;
-		}
-		else
-		{
-			result = false;
-		}
-		return result;
+		return repositionDialogue.activeInHierarchy;
 	}
 
 	public void hide_RepositionDialogue()
