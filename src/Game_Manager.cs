@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -93,8 +92,6 @@ public class Game_Manager : MonoBehaviour
 	private bool isRespawnCheckPoint;
 
 	public Transform startPoint;
-
-	private static Dictionary<string, int> dm;
 
 	private void OnEnable()
 	{

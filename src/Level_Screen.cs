@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using UnityEngine.UI;
 
 public class Level_Screen : MonoBehaviour {
@@ -10,8 +9,6 @@ public class Level_Screen : MonoBehaviour {
 	public GameObject loadingPanel, more_levels_text;
 	public GameObject Unlock_Alllevel_Obj;
 	public Scrollbar level_scrollbar;
-
-	static Dictionary<string, int> dn;
 
 	void Start () {
 		instance = this;

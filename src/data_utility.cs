@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using System.IO;
 /// <summary>
 /// Persistent singleton holding unlocks, cash and settings; all of it is saved as JSON to
@@ -79,7 +78,6 @@ public class data_utility : MonoBehaviour
     [HideInInspector]
     public bool isPurchasedAllCars = false;
 
-    static Dictionary<string, int> dp;
     void Awake()
     {
         //DontDestroyOnLoad only works for root GameObjects or components
