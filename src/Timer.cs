@@ -14,14 +14,14 @@ public class Timer : MonoBehaviour
 
 	private float miliseconds;
 
-	private AudioSource main_camera;
+	private AudioSource main_camera_audio;
 
 	private void Start()
 	{
 		timer_instance = this;
 		Game_Manager.instance.isTimeBased = true;
 		timer_text = GameObject.Find("timer_text").GetComponent<Text>();
-		main_camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
+		main_camera_audio = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
 	}
 
 	private void Update()
@@ -38,9 +38,9 @@ public class Timer : MonoBehaviour
 				{
 					Game_Manager.instance.isCount_Down = false;
 					Game_Manager.instance.current_Status = Game_Manager.GameStatus.Game_Failed;
-					if (main_camera)
+					if (main_camera_audio)
 					{
-						main_camera.pitch = 1f;
+						main_camera_audio.pitch = 1f;
 					}
 					return;
 				}
@@ -50,9 +50,9 @@ public class Timer : MonoBehaviour
 			else if (seconds >= 0f)
 			{
 				seconds -= 1f;
-				if (main_camera && minutes == 0f && seconds == 40f)
+				if (main_camera_audio && minutes == 0f && seconds == 40f)
 				{
-					main_camera.pitch = 1.5f;
+					main_camera_audio.pitch = 1.5f;
 				}
 			}
 			miliseconds = 100f;
