@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, each from the start through the host's scenes and commands.
-public class JobTests
+// One test per feature of the game, each from the start through the host's scenes and commands.
+public class FeatureTests
 {
 	static RCCCarControllerV2 Car { get { return Game_Manager.instance.current_car.GetComponent<RCCCarControllerV2> (); } }
 
